@@ -2580,7 +2580,7 @@ namespace SQLGeneration
             if (e.Control)
             {
                 // 67 is the C key and 45 is Insert, so both Ctrl+C and Ctrl+Insert copy.
-                if (e.KeyValue == 67 || e.KeyValue == 45)
+                if ((int)e.KeyCode == 67 || (int)e.KeyCode == 45)
                 {
                     if (menuItem8.Enabled)
                     {
@@ -2725,7 +2725,7 @@ namespace SQLGeneration
 
         private void CommandContent_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.Control && e.KeyValue == 65)
+            if (e.Control && (int)e.KeyCode == 65)
             {
                 CommandContent.SelectAll();
             }
@@ -2839,7 +2839,7 @@ namespace SQLGeneration
         {
             if (e.Control)
             {
-                switch (e.KeyValue)
+                switch ((int)e.KeyCode)
                 {
                     case 67:
                     case 45:

@@ -1,0 +1,54 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SQLGeneration.Tests
+{
+    public class ComposeTests
+    {
+        [Fact]
+        public void PickListsAndAddButtonsBuildTheStatement()
+        {
+            using (Harness h = new Harness())
+            {
+                ComboBox kind = h.Get<ComboBox>("comboBoxCommand");
+                kind.SelectedIndex = 1;
+                Assert.Equal(new[] { "Delete", "Insert into", "Merge into", "Update" }, Items(h.Get<ComboBox>("comboBoxCommandList")));
+                kind.SelectedIndex = 0;
+                h.Call("buttonCommandAdd_Click");
+                h.Get<ComboBox>("comboBoxFunction").Text = "Count(";
+                h.Call("buttonFunADD_Click");
+                h.Get<ComboBox>("comboBoxDataList").Text = "*)";
+                h.Call("buttonDataAdd_Click");
+                h.Schema("public");
+                h.Get<ComboBox>("TableNameList").Text = "t";
+                h.Call("buttonTableAdd_Click");
+                h.Get<ComboBox>("comboBoxKeyWord").Text = "Where";
+                h.Call("button1_Click");
+                Assert.Equal(" Select Count( *) From public.t Where", h.Editor.Text);
+
+                h.Editor.Select(7, 0);
+                h.Get<CheckBox>("checkBox1").Checked = true;
+                h.Get<ComboBox>("comboBoxDataList").Text = "id";
+                h.Call("buttonDataAdd_Click");
+                Assert.StartsWith(" Select,id Count(", h.Editor.Text);
+
+                h.Get<CheckBox>("checkBoxColumnSort").Checked = true;
+                Assert.True(h.Get<ComboBox>("comboBoxDataList").Sorted);
+                h.Call("CommandContent_KeyUp", null, new KeyEventArgs(Keys.Control | Keys.A));
+                Assert.Equal(h.Editor.Text.Length, h.Editor.SelectionLength);
+                h.Call("menuItem12_Click");
+                Assert.Equal(h.Editor.Text, Clipboard.GetText());
+                h.Call("menuItem13_Click");
+                Assert.Equal("", h.Editor.Text);
+            }
+        }
+
+        static string[] Items(ComboBox box)
+        {
+            string[] items = new string[box.Items.Count];
+            box.Items.CopyTo(items, 0);
+            return items;
+        }
+    }
+}

@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SQLGeneration.Tests
+{
+    /// <summary>
+    /// Test helper: a shown main window with its own Mono registry folder and temp folder, its
+    /// private members reached by reflection, and modal dialogs answered from a timer.
+    /// </summary>
+    public sealed class Harness : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "sqlgen-" + Guid.NewGuid().ToString("N"));
+        public static readonly string StartDir = Application.StartupPath;
+        public SQLGeneration Form;
+        /// <summary>Title and message of each dialog seen, in order.</summary>
+        public readonly List<string> Dialogs = new List<string>();
+        readonly Queue<Func<Form, DialogResult>> answers = new Queue<Func<Form, DialogResult>>();
+        readonly Timer timer = new Timer { Interval = 50 };
+
+        public Harness(bool open = true)
+        {
+            Directory.CreateDirectory(Dir);
+            // Mono reads MONO_REGISTRY_PATH once; pointing its cached store at a new folder gives
+            // each test an empty registry.
+            Type handler = typeof(Registry).Assembly.GetType("Microsoft.Win32.KeyHandler");
+            handler.GetField("machine_store", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Path.Combine(Dir, "reg"));
+            foreach (string cache in new[] { "key_to_handler", "dir_to_handler" })
+            {
+                ((System.Collections.Hashtable)handler.GetField(cache, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+            }
+            Registry.LocalMachine.CreateSubKey("Software").Close();
+            DeleteStartDirFiles();
+            timer.Tick += Tick;
+            timer.Start();
+            if (open)
+            {
+                Open();
+            }
+        }
+
+        public static string InStartDir(string name) { return Path.Combine(StartDir, name); }
+
+        static void DeleteStartDirFiles()
+        {
+            File.Delete(InStartDir("KeyWordFile.ini"));
+            File.Delete(InStartDir("$SQLGenerationTemp.sql"));
+        }
+
+        public SQLGeneration Open()
+        {
+            Form = new SQLGeneration();
+            Form.Show();
+            Application.DoEvents();
+            return Form;
+        }
+
+        public T Get<T>(string name) { return (T)Field(name).GetValue(Form); }
+        public void Set(string name, object value) { Field(name).SetValue(Form, value); }
+        FieldInfo Field(string name) { return typeof(SQLGeneration).GetField(name, Any); }
+
+        /// <summary>Calls a private method; with no arguments, a handler's (null, EventArgs.Empty).</summary>
+        public object Call(string name, params object[] args)
+        {
+            if (args.Length == 0)
+            {
+                args = new object[] { null, EventArgs.Empty };
+            }
+            try
+            {
+                return typeof(SQLGeneration).GetMethod(name, Any).Invoke(Form, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        public ListBox List { get { return Get<ListBox>("listBoxCommand"); } }
+        public TextBox Editor { get { return Get<TextBox>("CommandContent"); } }
+        public List<string> Rows { get { return List.Items.Cast<object>().Select(o => o.ToString()).ToList(); } }
+        public List<bool> Marks { get { return Get<System.Collections.ArrayList>("MarkList").Cast<bool>().ToList(); } }
+
+        public void Select(params int[] rows)
+        {
+            List.ClearSelected();
+            foreach (int row in rows)
+            {
+                List.SetSelected(row, true);
+            }
+        }
+
+        /// <summary>Picks a schema without the database query that picking one starts.</summary>
+        public void Schema(string name)
+        {
+            ComboBox schema = Get<ComboBox>("m_SchemaComboBox");
+            EventHandler query = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), Form, "SchemaSelectedIndexChanged");
+            schema.SelectedIndexChanged -= query;
+            schema.SelectedIndex = schema.Items.Add(name);
+            schema.SelectedIndexChanged += query;
+        }
+
+        /// <summary>Queues the answer for the next modal dialog; the function may also act on it.</summary>
+        public void Answer(Func<Form, DialogResult> answer) { answers.Enqueue(answer); }
+        public void Answer(params DialogResult[] results)
+        {
+            foreach (DialogResult r in results)
+            {
+                answers.Enqueue(f => r);
+            }
+        }
+
+        /// <summary>Answers a file dialog by typing the path and pressing its accept button.</summary>
+        public void AnswerFile(string path)
+        {
+            Answer(f =>
+            {
+                Control box = f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
+                box.Text = path;
+                ((IButtonControl)f.AcceptButton).PerformClick();
+                return DialogResult.None;
+            });
+        }
+
+        static IEnumerable<Control> Descendants(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+        }
+
+        void Tick(object sender, EventArgs e)
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            if (dialog == null || dialog.Tag as string == "answered")
+            {
+                return;
+            }
+            dialog.Tag = "answered";
+            FieldInfo text = dialog.GetType().GetField("msgbox_text", Any);
+            string body = text != null ? (string)text.GetValue(dialog)
+                : string.Join(" ", Descendants(dialog).Select(c => c.Text).Where(t => t != ""));
+            Dialogs.Add(dialog.Text + ": " + body);
+            DialogResult result = answers.Count > 0 ? answers.Dequeue()(dialog) : DialogResult.OK;
+            if (result != DialogResult.None)
+            {
+                dialog.DialogResult = result;
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            if (Form != null && !Form.IsDisposed)
+            {
+                // Closing runs SQLGeneration_Closed; its questions get the default answer.
+                Form.Close();
+            }
+            DeleteStartDirFiles();
+            try
+            {
+                Directory.Delete(Dir, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+}
