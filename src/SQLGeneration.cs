@@ -3232,27 +3232,37 @@ namespace SQLGeneration
 
         /// <summary>
         /// Picking a history entry in any of the three login combos fills the other fields from the
-        /// same index of the parallel lists.
+        /// same index of the parallel lists. Mono raises the event with index -1 when the picked
+        /// entry is removed, and then nothing is filled.
         /// </summary>
         private void DataBasename_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            UserName.Text = (string)UserName.Items[DataBasename.SelectedIndex];
-            PasswardName.Text = (string)PassWordHis[DataBasename.SelectedIndex];
-            this.m_ServerIP.Text = (string)m_ServerIP.Items[DataBasename.SelectedIndex];
+            if (DataBasename.SelectedIndex >= 0)
+            {
+                UserName.Text = (string)UserName.Items[DataBasename.SelectedIndex];
+                PasswardName.Text = (string)PassWordHis[DataBasename.SelectedIndex];
+                this.m_ServerIP.Text = (string)m_ServerIP.Items[DataBasename.SelectedIndex];
+            }
         }
 
         private void UserName_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            DataBasename.Text = (string)DataBasename.Items[UserName.SelectedIndex];
-            PasswardName.Text = (string)PassWordHis[UserName.SelectedIndex];
-            this.m_ServerIP.Text = (string)m_ServerIP.Items[UserName.SelectedIndex];
+            if (UserName.SelectedIndex >= 0)
+            {
+                DataBasename.Text = (string)DataBasename.Items[UserName.SelectedIndex];
+                PasswardName.Text = (string)PassWordHis[UserName.SelectedIndex];
+                this.m_ServerIP.Text = (string)m_ServerIP.Items[UserName.SelectedIndex];
+            }
         }
 
         private void m_ServerIP_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            DataBasename.Text = (string)DataBasename.Items[this.m_ServerIP.SelectedIndex];
-            PasswardName.Text = (string)PassWordHis[m_ServerIP.SelectedIndex];
-            UserName.Text = (string)UserName.Items[m_ServerIP.SelectedIndex];
+            if (this.m_ServerIP.SelectedIndex >= 0)
+            {
+                DataBasename.Text = (string)DataBasename.Items[this.m_ServerIP.SelectedIndex];
+                PasswardName.Text = (string)PassWordHis[m_ServerIP.SelectedIndex];
+                UserName.Text = (string)UserName.Items[m_ServerIP.SelectedIndex];
+            }
         }
 
         private void menuItem16_Click(object sender, System.EventArgs e)
@@ -3297,32 +3307,33 @@ namespace SQLGeneration
         }
 
         /// <summary>
-        /// Clears the history lists and deletes the stored history values. DeleteValue throws when
-        /// a named value does not exist.
+        /// Clears the history lists and deletes the stored history values. Values that are not
+        /// stored are skipped.
         /// </summary>
         private void menuItem18_Click(object sender, System.EventArgs e)
         {
             UserName.Items.Clear();
             DataBasename.Items.Clear();
             PassWordHis.Clear();
+            m_ServerIP.Items.Clear();
             RegistryKey registryKey1 = Registry.LocalMachine.OpenSubKey("Software", true);
             RegistryKey registryKey2 = registryKey1.CreateSubKey("SQLGenerationPostGres");
             RegistryKey registryKey3 = registryKey2.CreateSubKey("LoginData");
             if (registryKey3 != null)
             {
-                registryKey3.DeleteValue("DataBaseNameNum");
+                registryKey3.DeleteValue("DataBaseNameNum", false);
                 for (int i = 0; i < DBNameNumAtReg; i++)
                 {
                     string KeyName = "DataBasename" + i.ToString();
-                    registryKey3.DeleteValue(KeyName);
+                    registryKey3.DeleteValue(KeyName, false);
                     KeyName = "UserID" + i.ToString();
-                    registryKey3.DeleteValue(KeyName);
+                    registryKey3.DeleteValue(KeyName, false);
                     KeyName = "PassWard" + i.ToString();
-                    registryKey3.DeleteValue(KeyName);
+                    registryKey3.DeleteValue(KeyName, false);
                 }
-                registryKey3.DeleteValue("CurrentDataBasename");
-                registryKey3.DeleteValue("CurrentUserID");
-                registryKey3.DeleteValue("CurrentPassWard");
+                registryKey3.DeleteValue("CurrentDataBasename", false);
+                registryKey3.DeleteValue("CurrentUserID", false);
+                registryKey3.DeleteValue("CurrentPassWard", false);
                 this.DBNameNumAtReg = 0;
             }
             registryKey3.Close();

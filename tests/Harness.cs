@@ -70,17 +70,19 @@ namespace SQLGeneration.Tests
         /// <summary>Calls a private method; with no arguments, a handler's (null, EventArgs.Empty).</summary>
         public object Call(string name, params object[] args)
         {
-            if (args.Length == 0)
+            MethodInfo method = typeof(SQLGeneration).GetMethod(name, Any);
+            if (args.Length == 0 && method.GetParameters().Length == 2)
             {
                 args = new object[] { null, EventArgs.Empty };
             }
             try
             {
-                return typeof(SQLGeneration).GetMethod(name, Any).Invoke(Form, args);
+                return method.Invoke(Form, args);
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
             }
         }
 
