@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -19,7 +20,6 @@ namespace SQLGeneration.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "sqlgen-" + Guid.NewGuid().ToString("N"));
-        public static readonly string StartDir = Application.StartupPath;
         public SQLGeneration Form;
         /// <summary>Title and message of each dialog seen, in order.</summary>
         public readonly List<string> Dialogs = new List<string>();
@@ -38,7 +38,7 @@ namespace SQLGeneration.Tests
                 ((System.Collections.Hashtable)handler.GetField(cache, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
             }
             Registry.LocalMachine.CreateSubKey("Software").Close();
-            DeleteStartDirFiles();
+            ProgramFolder(Dir);
             timer.Tick += Tick;
             timer.Start();
             if (open)
@@ -47,12 +47,16 @@ namespace SQLGeneration.Tests
             }
         }
 
-        public static string InStartDir(string name) { return Path.Combine(StartDir, name); }
+        [DllImport("__Internal")]
+        static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
-        static void DeleteStartDirFiles()
+        /// <summary>
+        /// Application.StartupPath is the folder of the process's first argument, the test host's;
+        /// this makes it the given folder, where the program keeps its files.
+        /// </summary>
+        public static void ProgramFolder(string dir)
         {
-            File.Delete(InStartDir("KeyWordFile.ini"));
-            File.Delete(InStartDir("$SQLGenerationTemp.sql"));
+            mono_runtime_set_main_args(1, new[] { Path.Combine(dir, "SQLGeneration.exe") });
         }
 
         public SQLGeneration Open()
@@ -164,7 +168,6 @@ namespace SQLGeneration.Tests
                 // Closing runs SQLGeneration_Closed; its questions get the default answer.
                 Form.Close();
             }
-            DeleteStartDirFiles();
             try
             {
                 Directory.Delete(Dir, true);
