@@ -1531,9 +1531,10 @@ namespace SQLGeneration
                 if (listBoxCommand.Items.Count > 0 && listBoxCommand.SelectedItems.Count > 0)
                 {
                     iIndex = listBoxCommand.SelectedIndices[0] + 1;
-                    listBoxCommand.Items.Insert(iIndex, CommandContentForList);
-                    // Keeps MarkList aligned with the inserted row.
+                    // Keeps MarkList aligned with the inserted row. It goes first, because Mono
+                    // paints the list inside Items.Insert.
                     MarkList.Insert(iIndex, false);
+                    listBoxCommand.Items.Insert(iIndex, CommandContentForList);
                 }
                 else
                 {
@@ -3389,7 +3390,8 @@ namespace SQLGeneration
         /// <summary>
         /// Owner-draw for the statement list. Marked rows are drawn red even when selected,
         /// selected rows in highlight text, and the rest in black. Index -1 means an empty list and
-        /// draws only the background.
+        /// draws only the background. Mono paints inside Items.Add, before the row's mark is
+        /// added, so a row that MarkList does not hold yet is drawn unmarked.
         /// </summary>
         private void listBoxCommand_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e)
         {
@@ -3399,7 +3401,7 @@ namespace SQLGeneration
             Brush myBrush = Brushes.Black;
             if (e.Index >= 0)
             {
-                if ((bool)MarkList[e.Index])
+                if (e.Index < MarkList.Count && (bool)MarkList[e.Index])
                 {
                     myBrush = Brushes.Red;
                 }

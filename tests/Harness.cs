@@ -162,12 +162,12 @@ namespace SQLGeneration.Tests
 
         public void Dispose()
         {
-            timer.Stop();
             if (Form != null && !Form.IsDisposed)
             {
                 // Closing runs SQLGeneration_Closed; its questions get the default answer.
                 Form.Close();
             }
+            timer.Stop();
             try
             {
                 Directory.Delete(Dir, true);

@@ -1,0 +1,158 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SQLGeneration.Tests
+{
+    public class ListTests
+    {
+        static void Add(Harness h, string sql)
+        {
+            h.Editor.Text = sql;
+            h.Call("buttonAdd2List_Click");
+        }
+
+        static Harness WithRows(params string[] rows)
+        {
+            Harness h = new Harness();
+            foreach (string row in rows)
+            {
+                h.List.ClearSelected();
+                Add(h, row);
+            }
+            return h;
+        }
+
+        [Fact]
+        public void ListRowsAreAddedReplacedEditedMovedCopiedAndDeleted()
+        {
+            using (Harness h = WithRows("a", "c;"))
+            {
+                h.Select(0);
+                Add(h, "b\n  x ");
+                Assert.Equal(new[] { "a;", "b x;", "c;" }, h.Rows);
+                Assert.Equal(1, h.List.SelectedIndex);
+                Assert.Equal("", h.Editor.Text);
+
+                h.Editor.Text = "B";
+                h.Call("SetToTextBox_Click");
+                h.Editor.Text = "";
+                h.Select(1);
+                h.Call("buttonEdit_Click");
+                Assert.Equal("B;", h.Editor.Text);
+                h.Call("buttonListItemUp_Click");
+                h.Call("buttonListitemDown_Click");
+                h.Call("buttonListitemDown_Click");
+                Assert.Equal(new[] { "a;", "c;", "B;" }, h.Rows);
+                Assert.Equal(2, h.List.SelectedIndex);
+
+                h.Call("listBoxCommand_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.A));
+                Assert.Equal(3, h.List.SelectedIndices.Count);
+                h.Call("listBoxCommand_SelectedValueChanged");
+                h.Call("listBoxCommand_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.C));
+                Assert.Equal("a;\nc;\nB;\n", Clipboard.GetText());
+                h.Select(1);
+                h.Call("menuItemListCopy_Click");
+                Assert.Equal("c;\n", Clipboard.GetText());
+                h.Call("listBoxCommand_KeyDown", null, new KeyEventArgs(Keys.Delete));
+                h.Select(1);
+                h.Call("button2_Click");
+                Assert.Equal(new[] { "a;" }, h.Rows);
+                Assert.Equal(new[] { false }, h.Marks);
+            }
+        }
+
+        [Fact]
+        public void MarkedRowsAreFoundByTheJumpsAndDrawnRed()
+        {
+            using (Harness h = WithRows("a", "b", "c", "d"))
+            {
+                h.Select(0, 2);
+                h.Call("menuItem19_Click");
+                h.Select(3);
+                h.Call("listBoxCommand_KeyDown", null, new KeyEventArgs(Keys.F6));
+                Assert.Equal(2, h.List.SelectedIndex);
+                h.Call("Jump2Front_Click");
+                Assert.Equal(0, h.List.SelectedIndex);
+                h.Call("listBoxCommand_KeyDown", null, new KeyEventArgs(Keys.F7));
+                Assert.Equal(2, h.List.SelectedIndex);
+                h.Call("menuItem19_Click_1");
+                Assert.Equal(2, h.List.SelectedIndex);
+
+                Assert.True(RedPixels(h, 2));
+                Assert.False(RedPixels(h, 1));
+                h.Call("UnMarkCurrentLine_Click");
+                Assert.Equal(new[] { true, false, false, false }, h.Marks);
+                h.Call("ClearAllMark_Click");
+                Assert.Equal(new[] { false, false, false, false }, h.Marks);
+            }
+        }
+
+        static bool RedPixels(Harness h, int row)
+        {
+            using (Bitmap bitmap = new Bitmap(200, 20))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                h.Call("listBoxCommand_DrawItem", null, new DrawItemEventArgs(g, h.List.Font, new Rectangle(0, 0, 200, 20), row, DrawItemState.None));
+                for (int x = 0; x < 200; x++)
+                {
+                    for (int y = 0; y < 20; y++)
+                    {
+                        Color c = bitmap.GetPixel(x, y);
+                        if (c.A > 0 && c.R > 128 && c.G < 100 && c.B < 100)
+                        {
+                            return true;
+                        }
+                    }
+                }
+                return false;
+            }
+        }
+
+        [Fact]
+        public void MarksFollowTheirRowsThroughInsertDeleteAndMoves()
+        {
+            using (Harness h = WithRows("a", "b", "c"))
+            {
+                h.Select(1);
+                h.Call("menuItem19_Click");
+                h.Select(0);
+                Add(h, "x");
+                Assert.Equal(new[] { false, false, true, false }, h.Marks);
+                h.Select(2);
+                h.Call("buttonListItemUp_Click");
+                Assert.Equal(new[] { false, true, false, false }, h.Marks);
+                h.Call("buttonListitemDown_Click");
+                h.Call("buttonListitemDown_Click");
+                Assert.Equal(new[] { "a;", "x;", "c;", "b;" }, h.Rows);
+                Assert.Equal(new[] { false, false, false, true }, h.Marks);
+                h.Select(0, 2);
+                h.Call("button2_Click");
+                Assert.Equal(new[] { "x;", "b;" }, h.Rows);
+                Assert.Equal(new[] { false, true }, h.Marks);
+            }
+        }
+
+        [Fact]
+        public void MovingSeveralRowsAndReplacingWithoutRowOrTextAreRefused()
+        {
+            using (Harness h = WithRows("a", "b"))
+            {
+                h.Select(0, 1);
+                h.Call("buttonListItemUp_Click");
+                h.Call("buttonListitemDown_Click");
+                h.List.ClearSelected();
+                h.Editor.Text = "c";
+                h.Call("SetToTextBox_Click");
+                h.Select(0);
+                h.Editor.Text = " \n ";
+                h.Call("SetToTextBox_Click");
+                Assert.Equal(new[] { "a;", "b;" }, h.Rows);
+                Assert.Equal(4, h.Dialogs.Count);
+                Assert.Contains("移動したいSQL文１つを選択して下さい", h.Dialogs[1]);
+                Assert.Contains("ListBoxで変更したいコマンドを選択してから", h.Dialogs[2]);
+                Assert.Contains("設定するものがありません", h.Dialogs[3]);
+            }
+        }
+    }
+}
