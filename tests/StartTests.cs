@@ -1,12 +1,25 @@
-using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace SQLGeneration.Tests
 {
     public class StartTests
     {
+        static readonly Encoding ShiftJis = Encoding.GetEncoding("Shift-JIS");
+
+        static RegistryKey App()
+        {
+            return Registry.LocalMachine.OpenSubKey(@"Software\SQLGenerationPostGres");
+        }
+
+        static string[] Keywords(Harness h)
+        {
+            return h.Get<ComboBox>("comboBoxKeyWord").Items.Cast<string>().ToArray();
+        }
         [Fact]
         public void MainWindowOpensWithPickListsAndIcons()
         {
@@ -22,6 +35,111 @@ namespace SQLGeneration.Tests
                 Assert.NotNull(((Label)dialog.Controls["InforMessage"]).Image);
                 Assert.NotNull(((Label)dialog.Controls["MsgContent"]).Image);
                 dialog.Dispose();
+            }
+        }
+
+        [Fact]
+        public void StartReadsTheRegistryTheKeywordFileAndTheAutoReadList()
+        {
+            using (Harness h = new Harness(false))
+            {
+                string temp = Path.Combine(h.Dir, "$SQLGenerationTemp.sql");
+                using (RegistryKey app = Registry.LocalMachine.CreateSubKey(@"Software\SQLGenerationPostGres"))
+                using (RegistryKey login = app.CreateSubKey("LoginData"))
+                {
+                    login.SetValue("IsSaveLoginInfor", 1);
+                    login.SetValue("DataBaseNameNum", 1);
+                    foreach (string name in new[] { "DataBasename0", "CurrentDataBasename", "UserID0", "CurrentUserID", "PassWard0", "CurrentPassWard", "ServerIP0", "CurrentServerIP" })
+                    {
+                        login.SetValue(name, name.Replace("Current", "").TrimEnd('0'));
+                    }
+                    app.SetValue("NotDisPlayFinshSQLMsgNext", "1");
+                    app.SetValue("EditorName", "/usr/bin/editor");
+                    app.SetValue("AutoRead", "True");
+                    app.SetValue("AutoReadFileName", temp);
+                    app.SetValue("AutoSave", "True");
+                    app.SetValue("CursorRecover", "False");
+                }
+                File.WriteAllLines(Path.Combine(h.Dir, "KeyWordFile.ini"), new[] { "Where", "件数" }, ShiftJis);
+                File.WriteAllLines(temp, new[] { "select 'あ';", "select 2;" }, ShiftJis);
+                h.Open();
+
+                Assert.Equal("DataBasename/UserID/PassWard/ServerIP", h.Get<ComboBox>("DataBasename").Text + "/" +
+                    h.Get<ComboBox>("UserName").Text + "/" + h.Get<TextBox>("PasswardName").Text + "/" + h.Get<ComboBox>("m_ServerIP").Text);
+                Assert.Equal("UserID", Assert.Single(h.Get<ComboBox>("UserName").Items));
+                Assert.Equal("1", h.Get<string>("NotDisPlayFinshSQLMsgNext"));
+                Assert.Equal("/usr/bin/editor", h.Get<string>("EditorEXE"));
+                Assert.True(h.Get<MenuItem>("menuItemAutoSave").Checked);
+                Assert.False(h.Get<MenuItem>("menuItemRecoverCursor").Checked);
+                Assert.Equal(31, Keywords(h).Length);
+                Assert.Contains("件数", Keywords(h));
+                Assert.Equal(new[] { "select 'あ';", "select 2;" }, h.Rows);
+                Assert.Equal(new[] { false, false }, h.Marks);
+            }
+        }
+
+        [Fact]
+        public void SettingsKeywordsAndTheListAreKeptBetweenRuns()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Call("menuItemAutoRead_Click");
+                h.Call("menuItemRecoverCursor_Click");
+                h.Get<ComboBox>("comboBoxKeyWord").Items.Add("件数");
+                h.Editor.Text = "select 'あ'";
+                h.Call("buttonAdd2List_Click");
+                string saved = Path.Combine(h.Dir, "saved.sql");
+                h.Answer(DialogResult.Yes);
+                h.AnswerFile(saved);
+                h.Form.Close();
+                Assert.Contains("編集したSQLを保存しますか", h.Dialogs[0]);
+                Assert.Equal(new[] { "select 'あ';" }, File.ReadAllLines(saved, ShiftJis));
+
+                h.Open();
+                Assert.Equal(new[] { "select 'あ';" }, h.Rows);
+                Assert.Contains("件数", Keywords(h));
+                Assert.True(h.Get<MenuItem>("menuItemAutoRead").Checked);
+                Assert.False(h.Get<MenuItem>("menuItemRecoverCursor").Checked);
+                h.Call("menuItemAutoSave_Click");
+                h.Set("Filename", saved);
+                h.Editor.Text = "select 2";
+                h.Call("buttonAdd2List_Click");
+                h.Form.Close();
+                Assert.Equal(new[] { "select 'あ';", "select 2;" }, File.ReadAllLines(saved, ShiftJis));
+                Assert.Equal(2, h.Dialogs.Count);
+            }
+        }
+
+        [Fact]
+        public void TheAutoReadFileIsRemovedWhenTheListIsEmptyAtClose()
+        {
+            using (Harness h = new Harness())
+            {
+                string temp = Path.Combine(h.Dir, "$SQLGenerationTemp.sql");
+                h.Call("menuItemAutoRead_Click");
+                h.Editor.Text = "select 1";
+                h.Call("buttonAdd2List_Click");
+                h.Form.Close();
+                Assert.True(File.Exists(temp));
+                h.Open();
+                h.Select(0);
+                h.Call("button2_Click");
+                h.Form.Close();
+                Assert.False(File.Exists(temp));
+                h.Open();
+                Assert.Empty(h.Rows);
+            }
+        }
+
+        [Fact]
+        public void ExitClosesTheWindowAndStoresTheSettings()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Call("menuItem7_Click_1");
+                Assert.True(h.Form.IsDisposed);
+                Assert.Equal("False", App().GetValue("AutoRead"));
+                Assert.Equal(30, File.ReadAllLines(Path.Combine(h.Dir, "KeyWordFile.ini"), ShiftJis).Length);
             }
         }
     }
