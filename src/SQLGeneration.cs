@@ -2115,7 +2115,6 @@ namespace SQLGeneration
                 string commandStr = "SELECT column_name FROM information_schema.columns where table_schema='" +
                     m_SchemaComboBox.Text.Replace("'", "''") + "' AND table_name='" + TableNameList.Text.Replace("'", "''") + "'";
                 SetColumnName(commandStr);
-                comboBoxDataList.Text = "";
             }
         }
 
