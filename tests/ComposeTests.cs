@@ -44,6 +44,32 @@ namespace SQLGeneration.Tests
             }
         }
 
+        [Fact]
+        public void TableAddPutsFromBeforeSelectAndDeleteSetAfterUpdateAndACommaWhenChained()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Schema("s");
+                h.Get<ComboBox>("TableNameList").Text = "t";
+                foreach (string[] pair in new[]
+                {
+                    new[] { " SELECT *", " SELECT * From s.t" }, new[] { "delete", "delete From s.t" },
+                    new[] { "Update", "Update s.t Set " }, new[] { "insert into", "insert into s.t" },
+                })
+                {
+                    h.Editor.Text = pair[0];
+                    h.Editor.Select(pair[0].Length, 0);
+                    h.Call("buttonTableAdd_Click");
+                    Assert.Equal(pair[1], h.Editor.Text);
+                }
+                h.Editor.Text = "select a";
+                h.Editor.Select(8, 0);
+                h.Get<CheckBox>("checkBox1").Checked = true;
+                h.Call("buttonTableAdd_Click");
+                Assert.Equal("select a,s.t", h.Editor.Text);
+            }
+        }
+
         static string[] Items(ComboBox box)
         {
             string[] items = new string[box.Items.Count];

@@ -256,10 +256,13 @@ namespace SQLGeneration.Tests
                 h.Get<TextBox>("PasswardName").Text = Db.Password;
                 h.Call("buttonGetTableList_Click");
                 Assert.Contains("public", h.Get<ComboBox>("m_SchemaComboBox").Items.Cast<string>());
+                h.Editor.Text = "select * from sqlgen_missing";
+                h.Call("buttonExeImedinata_Click");
+                Assert.StartsWith("エラーメッセージ: ｺﾏﾝﾄﾞ:select * from sqlgen_missing\n原因:", h.Dialogs[1]);
                 h.Editor.Text = " ";
                 h.Call("buttonExeImedinata_Click");
                 h.Call("buttonEXESQL_Click");
-                Assert.Equal(new[] { "実行命令はありません", "実行命令を選択して下さい" }, h.Dialogs.Skip(1).Select(d => d.Substring(d.IndexOf(": ") + 2)));
+                Assert.Equal(new[] { "実行命令はありません", "実行命令を選択して下さい" }, h.Dialogs.Skip(2).Select(d => d.Substring(d.IndexOf(": ") + 2)));
             }
             using (Harness h = new Harness())
             {

@@ -31,8 +31,10 @@ namespace SQLGeneration.Tests
             Directory.CreateDirectory(Dir);
             // Mono reads MONO_REGISTRY_PATH once; pointing its cached store at a new folder gives
             // each test an empty registry.
+            string registry = Path.Combine(Dir, "reg");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
             Type handler = typeof(Registry).Assembly.GetType("Microsoft.Win32.KeyHandler");
-            handler.GetField("machine_store", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Path.Combine(Dir, "reg"));
+            handler.GetField("machine_store", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, registry);
             foreach (string cache in new[] { "key_to_handler", "dir_to_handler" })
             {
                 ((System.Collections.Hashtable)handler.GetField(cache, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
