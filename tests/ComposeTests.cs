@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,7 +12,7 @@ namespace SQLGeneration.Tests
             {
                 ComboBox kind = h.Get<ComboBox>("comboBoxCommand");
                 kind.SelectedIndex = 1;
-                Assert.Equal(new[] { "Delete", "Insert into", "Merge into", "Update" }, Items(h.Get<ComboBox>("comboBoxCommandList")));
+                Assert.Equal(new[] { "Delete", "Insert into", "Merge into", "Update" }, h.Items("comboBoxCommandList"));
                 kind.SelectedIndex = 0;
                 h.Call("buttonCommandAdd_Click");
                 h.Get<ComboBox>("comboBoxFunction").Text = "Count(";
@@ -68,13 +67,6 @@ namespace SQLGeneration.Tests
                 h.Call("buttonTableAdd_Click");
                 Assert.Equal("select a,s.t", h.Editor.Text);
             }
-        }
-
-        static string[] Items(ComboBox box)
-        {
-            string[] items = new string[box.Items.Count];
-            box.Items.CopyTo(items, 0);
-            return items;
         }
     }
 }

@@ -83,11 +83,6 @@ namespace SQLGeneration.Tests
             return (DataTable)h.Get<DataGrid>("dataGrid1").DataSource;
         }
 
-        static string[] History(Harness h)
-        {
-            return h.Get<ComboBox>("comboBoxProcessed").Items.Cast<object>().Select(o => o.ToString()).ToArray();
-        }
-
         [Fact]
         public void TableListShowsSchemasTablesViewsAndColumns()
         {
@@ -96,17 +91,14 @@ namespace SQLGeneration.Tests
             {
                 Db.Login(h);
                 h.Call("buttonGetTableList_Click");
-                ComboBox schemas = h.Get<ComboBox>("m_SchemaComboBox");
-                Assert.Contains("public", schemas.Items.Cast<string>());
-                Assert.Contains("pg_catalog", schemas.Items.Cast<string>());
-                schemas.SelectedItem = "public";
-                ComboBox tables = h.Get<ComboBox>("TableNameList");
-                Assert.Contains(db.Table, tables.Items.Cast<string>());
-                Assert.Contains(db.Table + "_v", tables.Items.Cast<string>());
-                tables.SelectedItem = db.Table;
-                ComboBox columns = h.Get<ComboBox>("comboBoxDataList");
-                Assert.Equal(new[] { "id", "name" }, columns.Items.Cast<string>().OrderBy(c => c));
-                Assert.Equal("*", columns.Text);
+                Assert.Contains("public", h.Items("m_SchemaComboBox"));
+                Assert.Contains("pg_catalog", h.Items("m_SchemaComboBox"));
+                h.Get<ComboBox>("m_SchemaComboBox").SelectedItem = "public";
+                Assert.Contains(db.Table, h.Items("TableNameList"));
+                Assert.Contains(db.Table + "_v", h.Items("TableNameList"));
+                h.Get<ComboBox>("TableNameList").SelectedItem = db.Table;
+                Assert.Equal(new[] { "id", "name" }, h.Items("comboBoxDataList").OrderBy(c => c));
+                Assert.Equal("*", h.Get<ComboBox>("comboBoxDataList").Text);
                 Assert.Empty(h.Dialogs);
             }
         }
@@ -129,7 +121,7 @@ namespace SQLGeneration.Tests
                 Run(h, select);
                 Assert.Equal("a", Shown(h).Rows[0]["name"]);
                 Run(h, "select 1");
-                Assert.Equal(new[] { select, "select 1" }, History(h));
+                Assert.Equal(new[] { select, "select 1" }, h.Items("comboBoxProcessed"));
                 Assert.Equal(new[] { "insert into " + db.Table + " values (1, 'a');", select + ";", "select 1;" }, h.Rows);
                 Assert.Equal(2, h.Dialogs.Count);
                 Assert.All(h.Dialogs, d => Assert.Contains("SQL文正常に実行しました", d));
@@ -146,8 +138,7 @@ namespace SQLGeneration.Tests
                 foreach (string row in new[] { "values (1, 'a');", "commit;", "values ('x', 'y', 'z');", "values (2, 'b');" })
                 {
                     h.List.ClearSelected();
-                    h.Editor.Text = row.StartsWith("values") ? "insert into " + db.Table + " " + row : row;
-                    h.Call("buttonAdd2List_Click");
+                    h.AddRow(row.StartsWith("values") ? "insert into " + db.Table + " " + row : row);
                 }
                 h.Select(0, 1, 2, 3);
                 h.Call("buttonEXESQL_Click");
@@ -196,7 +187,7 @@ namespace SQLGeneration.Tests
                 string ids = "select id from " + db.Table + " order by id", names = "select name from " + db.Table;
                 Run(h, ids);
                 Run(h, names);
-                Assert.Equal(new[] { ids, names }, History(h));
+                Assert.Equal(new[] { ids, names }, h.Items("comboBoxProcessed"));
                 h.Get<ComboBox>("comboBoxProcessed").SelectedIndex = 0;
                 Assert.Equal(ids, Shown(h).TableName);
                 DataGrid grid = h.Get<DataGrid>("dataGrid1");
@@ -206,7 +197,7 @@ namespace SQLGeneration.Tests
                 Assert.Equal(3, Shown(h).Rows.Count);
                 Assert.Equal(1, grid.CurrentCell.RowNumber);
                 h.Call("button3_Click");
-                Assert.Empty(History(h));
+                Assert.Empty(h.Items("comboBoxProcessed"));
                 Assert.Empty(h.Get<DataSet>("getDatads").Tables);
                 Assert.Equal("", grid.CaptionText);
             }
@@ -238,7 +229,7 @@ namespace SQLGeneration.Tests
                 h.Open();
                 h.AnswerFile(xml);
                 h.Call("menuItemRaedXML2Gdir_Click");
-                Assert.Equal(new[] { select }, History(h));
+                Assert.Equal(new[] { select }, h.Items("comboBoxProcessed"));
                 Assert.Equal(select, h.Get<DataGrid>("dataGrid1").CaptionText);
                 Assert.Equal(new[] { "a", "b" }, Shown(h).Rows.Cast<DataRow>().Select(r => r["name"]));
             }
@@ -255,7 +246,7 @@ namespace SQLGeneration.Tests
                 Assert.Contains("password authentication failed", h.Dialogs[0]);
                 h.Get<TextBox>("PasswardName").Text = Db.Password;
                 h.Call("buttonGetTableList_Click");
-                Assert.Contains("public", h.Get<ComboBox>("m_SchemaComboBox").Items.Cast<string>());
+                Assert.Contains("public", h.Items("m_SchemaComboBox"));
                 h.Editor.Text = "select * from sqlgen_missing";
                 h.Call("buttonExeImedinata_Click");
                 Assert.StartsWith("エラーメッセージ: ｺﾏﾝﾄﾞ:select * from sqlgen_missing\n原因:", h.Dialogs[1]);

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -9,12 +8,10 @@ namespace SQLGeneration.Tests
 {
     public class FileTests
     {
-        static readonly Encoding ShiftJis = Encoding.GetEncoding("Shift-JIS");
-
         static string Write(Harness h, string name, string text)
         {
             string path = Path.Combine(h.Dir, name);
-            File.WriteAllText(path, text, ShiftJis);
+            File.WriteAllText(path, text, Harness.ShiftJis);
             return path;
         }
 
@@ -25,8 +22,7 @@ namespace SQLGeneration.Tests
             {
                 string a = Write(h, "a.sql", "select 1;\nselect 'あ';\n");
                 string b = Write(h, "b.sql", "select 2;\n");
-                h.Editor.Text = "edited";
-                h.Call("buttonAdd2List_Click");
+                h.AddRow("edited");
                 h.Answer(DialogResult.Cancel);
                 h.Call("menuItem2_Click");
                 Assert.Equal(new[] { "edited;" }, h.Rows);
@@ -41,11 +37,11 @@ namespace SQLGeneration.Tests
                 Assert.Equal(new[] { " select 1;", " select 'あ';", " select 2;" }, h.Rows);
                 Assert.Equal(a, h.Get<string>("Filename"));
                 h.Call("menuItem3_Click");
-                Assert.Equal(new[] { " select 1;", " select 'あ';", " select 2;" }, File.ReadAllLines(a, ShiftJis));
+                Assert.Equal(new[] { " select 1;", " select 'あ';", " select 2;" }, File.ReadAllLines(a, Harness.ShiftJis));
                 string c = Path.Combine(h.Dir, "c.sql");
                 h.AnswerFile(c);
                 h.Call("menuItem4_Click");
-                Assert.Equal(File.ReadAllText(a, ShiftJis), File.ReadAllText(c, ShiftJis));
+                Assert.Equal(File.ReadAllText(a, Harness.ShiftJis), File.ReadAllText(c, Harness.ShiftJis));
                 Assert.Equal(c, h.Get<string>("Filename"));
                 Assert.False(h.Get<bool>("HasBeeEdited"));
 
@@ -80,8 +76,7 @@ namespace SQLGeneration.Tests
                 Mono.Unix.Native.Syscall.chmod(editor, Mono.Unix.Native.FilePermissions.ACCESSPERMS);
                 h.AnswerFile(editor);
                 h.Call("menuItemSetEditor_Click");
-                h.Editor.Text = "select 1";
-                h.Call("buttonAdd2List_Click");
+                h.AddRow("select 1");
                 h.Answer(DialogResult.Yes);
                 h.Call("menuItemClickEditByEditor");
                 for (DateTime end = DateTime.Now.AddSeconds(20); h.Rows.Count < 2 && DateTime.Now < end; Thread.Sleep(50))

@@ -61,12 +61,11 @@ namespace SQLGeneration.Tests
             mono_runtime_set_main_args(1, new[] { Path.Combine(dir, "SQLGeneration.exe") });
         }
 
-        public SQLGeneration Open()
+        public void Open()
         {
             Form = new SQLGeneration();
             Form.Show();
             Application.DoEvents();
-            return Form;
         }
 
         public T Get<T>(string name) { return (T)Field(name).GetValue(Form); }
@@ -96,6 +95,19 @@ namespace SQLGeneration.Tests
         public TextBox Editor { get { return Get<TextBox>("CommandContent"); } }
         public List<string> Rows { get { return List.Items.Cast<object>().Select(o => o.ToString()).ToList(); } }
         public List<bool> Marks { get { return Get<System.Collections.ArrayList>("MarkList").Cast<bool>().ToList(); } }
+        public static readonly System.Text.Encoding ShiftJis = System.Text.Encoding.GetEncoding("Shift-JIS");
+
+        public string[] Items(string combo)
+        {
+            return Get<ComboBox>(combo).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+        }
+
+        /// <summary>Types the SQL into the editor and presses 一覧追加.</summary>
+        public void AddRow(string sql)
+        {
+            Editor.Text = sql;
+            Call("buttonAdd2List_Click");
+        }
 
         public void Select(params int[] rows)
         {

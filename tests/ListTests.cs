@@ -6,19 +6,13 @@ namespace SQLGeneration.Tests
 {
     public class ListTests
     {
-        static void Add(Harness h, string sql)
-        {
-            h.Editor.Text = sql;
-            h.Call("buttonAdd2List_Click");
-        }
-
         static Harness WithRows(params string[] rows)
         {
             Harness h = new Harness();
             foreach (string row in rows)
             {
                 h.List.ClearSelected();
-                Add(h, row);
+                h.AddRow(row);
             }
             return h;
         }
@@ -29,7 +23,7 @@ namespace SQLGeneration.Tests
             using (Harness h = WithRows("a", "c;"))
             {
                 h.Select(0);
-                Add(h, "b\n  x ");
+                h.AddRow("b\n  x ");
                 Assert.Equal(new[] { "a;", "b x;", "c;" }, h.Rows);
                 Assert.Equal(1, h.List.SelectedIndex);
                 Assert.Equal("", h.Editor.Text);
@@ -117,7 +111,7 @@ namespace SQLGeneration.Tests
                 h.Select(1);
                 h.Call("menuItem19_Click");
                 h.Select(0);
-                Add(h, "x");
+                h.AddRow("x");
                 Assert.Equal(new[] { false, false, true, false }, h.Marks);
                 h.Select(2);
                 h.Call("buttonListItemUp_Click");

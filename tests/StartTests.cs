@@ -1,6 +1,4 @@
 using System.IO;
-using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -9,17 +7,11 @@ namespace SQLGeneration.Tests
 {
     public class StartTests
     {
-        static readonly Encoding ShiftJis = Encoding.GetEncoding("Shift-JIS");
-
         static RegistryKey App()
         {
             return Registry.LocalMachine.OpenSubKey(@"Software\SQLGenerationPostGres");
         }
 
-        static string[] Keywords(Harness h)
-        {
-            return h.Get<ComboBox>("comboBoxKeyWord").Items.Cast<string>().ToArray();
-        }
         [Fact]
         public void MainWindowOpensWithPickListsAndIcons()
         {
@@ -27,9 +19,8 @@ namespace SQLGeneration.Tests
             {
                 Assert.True(h.Form.Visible);
                 Assert.Equal("Select", h.Get<ComboBox>("comboBoxCommandList").Text);
-                ComboBox keywords = h.Get<ComboBox>("comboBoxKeyWord");
-                Assert.Equal(30, keywords.Items.Count);
-                Assert.Contains("Where", keywords.Items.Cast<string>());
+                Assert.Equal(30, h.Items("comboBoxKeyWord").Length);
+                Assert.Contains("Where", h.Items("comboBoxKeyWord"));
                 Assert.NotNull(h.Form.Icon);
                 MessageBoxWithOption dialog = new MessageBoxWithOption("t", "m", false, true);
                 Assert.NotNull(((Label)dialog.Controls["InforMessage"]).Image);
@@ -60,8 +51,8 @@ namespace SQLGeneration.Tests
                     app.SetValue("AutoSave", "True");
                     app.SetValue("CursorRecover", "False");
                 }
-                File.WriteAllLines(Path.Combine(h.Dir, "KeyWordFile.ini"), new[] { "Where", "件数" }, ShiftJis);
-                File.WriteAllLines(temp, new[] { "select 'あ';", "select 2;" }, ShiftJis);
+                File.WriteAllLines(Path.Combine(h.Dir, "KeyWordFile.ini"), new[] { "Where", "件数" }, Harness.ShiftJis);
+                File.WriteAllLines(temp, new[] { "select 'あ';", "select 2;" }, Harness.ShiftJis);
                 h.Open();
 
                 Assert.Equal("DataBasename/UserID/PassWard/ServerIP", h.Get<ComboBox>("DataBasename").Text + "/" +
@@ -71,8 +62,8 @@ namespace SQLGeneration.Tests
                 Assert.Equal("/usr/bin/editor", h.Get<string>("EditorEXE"));
                 Assert.True(h.Get<MenuItem>("menuItemAutoSave").Checked);
                 Assert.False(h.Get<MenuItem>("menuItemRecoverCursor").Checked);
-                Assert.Equal(31, Keywords(h).Length);
-                Assert.Contains("件数", Keywords(h));
+                Assert.Equal(31, h.Items("comboBoxKeyWord").Length);
+                Assert.Contains("件数", h.Items("comboBoxKeyWord"));
                 Assert.Equal(new[] { "select 'あ';", "select 2;" }, h.Rows);
                 Assert.Equal(new[] { false, false }, h.Marks);
             }
@@ -86,26 +77,24 @@ namespace SQLGeneration.Tests
                 h.Call("menuItemAutoRead_Click");
                 h.Call("menuItemRecoverCursor_Click");
                 h.Get<ComboBox>("comboBoxKeyWord").Items.Add("件数");
-                h.Editor.Text = "select 'あ'";
-                h.Call("buttonAdd2List_Click");
+                h.AddRow("select 'あ'");
                 string saved = Path.Combine(h.Dir, "saved.sql");
                 h.Answer(DialogResult.Yes);
                 h.AnswerFile(saved);
                 h.Form.Close();
                 Assert.Contains("編集したSQLを保存しますか", h.Dialogs[0]);
-                Assert.Equal(new[] { "select 'あ';" }, File.ReadAllLines(saved, ShiftJis));
+                Assert.Equal(new[] { "select 'あ';" }, File.ReadAllLines(saved, Harness.ShiftJis));
 
                 h.Open();
                 Assert.Equal(new[] { "select 'あ';" }, h.Rows);
-                Assert.Contains("件数", Keywords(h));
+                Assert.Contains("件数", h.Items("comboBoxKeyWord"));
                 Assert.True(h.Get<MenuItem>("menuItemAutoRead").Checked);
                 Assert.False(h.Get<MenuItem>("menuItemRecoverCursor").Checked);
                 h.Call("menuItemAutoSave_Click");
                 h.Set("Filename", saved);
-                h.Editor.Text = "select 2";
-                h.Call("buttonAdd2List_Click");
+                h.AddRow("select 2");
                 h.Form.Close();
-                Assert.Equal(new[] { "select 'あ';", "select 2;" }, File.ReadAllLines(saved, ShiftJis));
+                Assert.Equal(new[] { "select 'あ';", "select 2;" }, File.ReadAllLines(saved, Harness.ShiftJis));
                 Assert.Equal(2, h.Dialogs.Count);
             }
         }
@@ -117,8 +106,7 @@ namespace SQLGeneration.Tests
             {
                 string temp = Path.Combine(h.Dir, "$SQLGenerationTemp.sql");
                 h.Call("menuItemAutoRead_Click");
-                h.Editor.Text = "select 1";
-                h.Call("buttonAdd2List_Click");
+                h.AddRow("select 1");
                 h.Form.Close();
                 Assert.True(File.Exists(temp));
                 h.Open();
@@ -139,7 +127,7 @@ namespace SQLGeneration.Tests
                 h.Call("menuItem7_Click_1");
                 Assert.True(h.Form.IsDisposed);
                 Assert.Equal("False", App().GetValue("AutoRead"));
-                Assert.Equal(30, File.ReadAllLines(Path.Combine(h.Dir, "KeyWordFile.ini"), ShiftJis).Length);
+                Assert.Equal(30, File.ReadAllLines(Path.Combine(h.Dir, "KeyWordFile.ini"), Harness.ShiftJis).Length);
             }
         }
     }
