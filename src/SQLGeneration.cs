@@ -209,6 +209,8 @@ namespace SQLGeneration
             // Windows フォーム デザイナ サポートに必要です。
             //
             InitializeComponent();
+            // Mono's DataGrid throws in OnLeave while it has no data source.
+            dataGrid1.DataSource = new DataTable();
             // Margins takes left, right, top, bottom in hundredths of an inch. So left, right and
             // top get 59 (0.59 in) and the bottom gets 78.
             m_PageSetting = new PageSettings();
@@ -1562,6 +1564,9 @@ namespace SQLGeneration
             ListBox.SelectedIndexCollection SelectedIndexes = listBoxCommand.SelectedIndices;
             // Hiding the list during the loop avoids a repaint after each removal.
             listBoxCommand.Hide();
+            // Mono keeps the top index while the rows under it are removed, and throws once the
+            // count falls to it.
+            listBoxCommand.TopIndex = 0;
             for (int i = SelSum - 1; i > -1; i--)
             {
                 int v = SelectedIndexes[i];

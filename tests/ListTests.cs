@@ -53,6 +53,17 @@ namespace SQLGeneration.Tests
                 h.Call("button2_Click");
                 Assert.Equal(new[] { "a;" }, h.Rows);
                 Assert.Equal(new[] { false }, h.Marks);
+
+                // A list that scrolls: all rows selected and deleted.
+                for (int i = 0; i < 18; i++)
+                {
+                    h.AddRow("s" + i);
+                }
+                Assert.NotEqual(0, h.List.TopIndex);
+                h.Call("menuItemListAllSel_Click");
+                h.Call("button2_Click");
+                Assert.Empty(h.Rows);
+                Assert.Empty(h.Marks);
             }
         }
 

@@ -22,6 +22,10 @@ namespace SQLGeneration.Tests
                 Assert.Equal(30, h.Items("comboBoxKeyWord").Length);
                 Assert.Contains("Where", h.Items("comboBoxKeyWord"));
                 Assert.NotNull(h.Form.Icon);
+                // Leaving the result grid before any result is shown.
+                h.Get<DataGrid>("dataGrid1").Focus();
+                h.Editor.Focus();
+                Assert.True(h.Editor.Focused);
                 MessageBoxWithOption dialog = new MessageBoxWithOption("t", "m", false, true);
                 Assert.NotNull(((Label)dialog.Controls["InforMessage"]).Image);
                 Assert.NotNull(((Label)dialog.Controls["MsgContent"]).Image);
