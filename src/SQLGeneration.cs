@@ -211,6 +211,9 @@ namespace SQLGeneration
             InitializeComponent();
             // Mono's DataGrid throws in OnLeave while it has no data source.
             dataGrid1.DataSource = new DataTable();
+            // Mono's DataGrid keeps its edit text box on the current cell, which takes Ctrl+C and
+            // Ctrl+Insert and copies the cell; the keys reach dataGrid1_KeyUp after that.
+            dataGrid1.ControlAdded += (grid, added) => added.Control.KeyDown += (box, key) => BeginInvoke(new KeyEventHandler(dataGrid1_KeyUp), box, key);
             // Margins takes left, right, top, bottom in hundredths of an inch. So left, right and
             // top get 59 (0.59 in) and the bottom gets 78.
             m_PageSetting = new PageSettings();
@@ -2838,7 +2841,8 @@ namespace SQLGeneration
 
         /// <summary>
         /// Without Ctrl: 46 Delete removes the selected rows, 117 F6 jumps to the previous mark,
-        /// and 118 F7 jumps to the next.
+        /// and 118 F7 jumps to the next. The keys it acts on are marked handled, or Mono's ListBox
+        /// also searches the rows for the key code read as a letter.
         /// </summary>
         private void listBoxCommand_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
@@ -2853,9 +2857,11 @@ namespace SQLGeneration
                         {
                             menuItemListCopy_Click(sender, e);
                         }
+                        e.Handled = true;
                         break;
                     case 65://ctrl+A
                         menuItemListAllSel_Click(sender, e);
+                        e.Handled = true;
                         break;
                 }
             }
@@ -2865,12 +2871,15 @@ namespace SQLGeneration
                 {
                     case 46:
                         button2_Click(sender, e);
+                        e.Handled = true;
                         break;
                     case 117:
                         Jump2Front_Click(sender, e);
+                        e.Handled = true;
                         break;
                     case 118:
                         menuItem19_Click_1(sender, e);
+                        e.Handled = true;
                         break;
                     default:
                         break;

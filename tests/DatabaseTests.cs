@@ -217,9 +217,12 @@ namespace SQLGeneration.Tests
                 h.Call("menuItem9_Click");
                 Assert.Equal(new[] { select, "id,name,", "1,a,", "2,b," }, File.ReadAllLines(csv));
 
-                h.Get<DataGrid>("dataGrid1").Select(1);
+                // Real keys after a click on the second row's header.
                 h.Call("contextMenu1_Popup");
-                h.Call("dataGrid1_KeyUp", null, new KeyEventArgs(Keys.Control | Keys.C));
+                DataGrid grid = h.Get<DataGrid>("dataGrid1");
+                System.Drawing.Rectangle cell = grid.GetCellBounds(1, 0);
+                h.Click(grid, cell.X - 5, cell.Y + 3);
+                h.Press("Control_L", "c");
                 Assert.Equal("id,name,\n2,b,", Clipboard.GetText());
 
                 string xml = Path.Combine(h.Dir, "r.xml");

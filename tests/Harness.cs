@@ -68,6 +68,55 @@ namespace SQLGeneration.Tests
             Application.DoEvents();
         }
 
+        [DllImport("libX11.so.6")]
+        static extern IntPtr XOpenDisplay(string name);
+        [DllImport("libX11.so.6")]
+        static extern UIntPtr XStringToKeysym(string name);
+        [DllImport("libX11.so.6")]
+        static extern byte XKeysymToKeycode(IntPtr display, UIntPtr keysym);
+        [DllImport("libX11.so.6")]
+        static extern int XFlush(IntPtr display);
+        [DllImport("libXtst.so.6")]
+        static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
+        [DllImport("libXtst.so.6")]
+        static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, UIntPtr delay);
+        [DllImport("libXtst.so.6")]
+        static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool press, UIntPtr delay);
+        static readonly IntPtr display = XOpenDisplay(null);
+
+        /// <summary>Clicks the control at the point with the X server's pointer (XTEST).</summary>
+        public void Click(Control control, int x, int y)
+        {
+            System.Drawing.Point p = control.PointToScreen(new System.Drawing.Point(x, y));
+            XTestFakeMotionEvent(display, -1, p.X, p.Y, UIntPtr.Zero);
+            XTestFakeButtonEvent(display, 1, true, UIntPtr.Zero);
+            XTestFakeButtonEvent(display, 1, false, UIntPtr.Zero);
+            Pump();
+        }
+
+        /// <summary>Presses the X keys together and lets them go, as a keyboard does: "Control_L", "c".</summary>
+        public void Press(params string[] keysyms)
+        {
+            foreach (bool press in new[] { true, false })
+            {
+                foreach (string keysym in press ? keysyms : keysyms.Reverse())
+                {
+                    XTestFakeKeyEvent(display, XKeysymToKeycode(display, XStringToKeysym(keysym)), press, UIntPtr.Zero);
+                }
+            }
+            Pump();
+        }
+
+        /// <summary>Lets the window handle what is queued: input, paints, posted calls.</summary>
+        public static void Pump()
+        {
+            XFlush(display);
+            for (DateTime end = DateTime.Now.AddMilliseconds(300); DateTime.Now < end; System.Threading.Thread.Sleep(10))
+            {
+                Application.DoEvents();
+            }
+        }
+
         public T Get<T>(string name) { return (T)Field(name).GetValue(Form); }
         public void Set(string name, object value) { Field(name).SetValue(Form, value); }
         FieldInfo Field(string name) { return typeof(SQLGeneration).GetField(name, Any); }

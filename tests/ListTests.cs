@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -15,6 +16,16 @@ namespace SQLGeneration.Tests
                 h.AddRow(row);
             }
             return h;
+        }
+
+        static int RowY(Harness h, int row)
+        {
+            return h.List.GetItemRectangle(row).Y + 3;
+        }
+
+        static int[] Selected(Harness h)
+        {
+            return h.List.SelectedIndices.Cast<int>().ToArray();
         }
 
         [Fact]
@@ -40,15 +51,20 @@ namespace SQLGeneration.Tests
                 Assert.Equal(new[] { "a;", "c;", "B;" }, h.Rows);
                 Assert.Equal(2, h.List.SelectedIndex);
 
-                h.Call("listBoxCommand_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.A));
+                // Real keys: a key the list acts on must not also pick the next row starting
+                // with that key code's letter ("c;" for Ctrl+C).
+                h.Click(h.List, 20, RowY(h, 0));
+                h.Press("Control_L", "c");
+                Assert.Equal("a;\n", Clipboard.GetText());
+                Assert.Equal(new[] { 0 }, Selected(h));
+                h.Press("Control_L", "a");
                 Assert.Equal(3, h.List.SelectedIndices.Count);
-                h.Call("listBoxCommand_SelectedValueChanged");
-                h.Call("listBoxCommand_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.C));
+                h.Press("Control_L", "c");
                 Assert.Equal("a;\nc;\nB;\n", Clipboard.GetText());
                 h.Select(1);
                 h.Call("menuItemListCopy_Click");
                 Assert.Equal("c;\n", Clipboard.GetText());
-                h.Call("listBoxCommand_KeyDown", null, new KeyEventArgs(Keys.Delete));
+                h.Press("Delete");
                 h.Select(1);
                 h.Call("button2_Click");
                 Assert.Equal(new[] { "a;" }, h.Rows);
@@ -70,17 +86,19 @@ namespace SQLGeneration.Tests
         [Fact]
         public void MarkedRowsAreFoundByTheJumpsAndDrawnRed()
         {
-            using (Harness h = WithRows("a", "b", "c", "d"))
+            using (Harness h = WithRows("a", "u", "c", "v"))
             {
                 h.Select(0, 2);
                 h.Call("menuItem19_Click");
-                h.Select(3);
-                h.Call("listBoxCommand_KeyDown", null, new KeyEventArgs(Keys.F6));
-                Assert.Equal(2, h.List.SelectedIndex);
+
+                // Real keys: F6 and F7 must not also pick the next row starting with "u" or "v".
+                h.Click(h.List, 20, RowY(h, 3));
+                h.Press("F6");
+                Assert.Equal(new[] { 2 }, Selected(h));
                 h.Call("Jump2Front_Click");
                 Assert.Equal(0, h.List.SelectedIndex);
-                h.Call("listBoxCommand_KeyDown", null, new KeyEventArgs(Keys.F7));
-                Assert.Equal(2, h.List.SelectedIndex);
+                h.Press("F7");
+                Assert.Equal(new[] { 2 }, Selected(h));
                 h.Call("menuItem19_Click_1");
                 Assert.Equal(2, h.List.SelectedIndex);
 
