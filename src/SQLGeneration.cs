@@ -3360,6 +3360,7 @@ namespace SQLGeneration
             {
                 MarkList[listBoxCommand.SelectedIndices[i]] = true;
             }
+            listBoxCommand.Invalidate();
         }
 
         private void UnMarkCurrentLine_Click(object sender, System.EventArgs e)
@@ -3369,6 +3370,7 @@ namespace SQLGeneration
             {
                 MarkList[listBoxCommand.SelectedIndices[i]] = false;
             }
+            listBoxCommand.Invalidate();
         }
 
         private void ClearAllMark_Click(object sender, System.EventArgs e)
@@ -3377,6 +3379,7 @@ namespace SQLGeneration
             {
                 MarkList[i] = false;
             }
+            listBoxCommand.Invalidate();
         }
         private void contextMenuListCopy_Popup(object sender, System.EventArgs e)
         {

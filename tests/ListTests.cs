@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -88,8 +89,16 @@ namespace SQLGeneration.Tests
         {
             using (Harness h = WithRows("a", "u", "c", "v"))
             {
+                // The rows the list paints after each menu command.
+                List<int> drawn = new List<int>();
+                h.List.DrawItem += (s, e) => drawn.Add(e.Index);
                 h.Select(0, 2);
+                Harness.Pump();
+                drawn.Clear();
                 h.Call("menuItem19_Click");
+                Harness.Pump();
+                Assert.Contains(0, drawn);
+                Assert.Contains(2, drawn);
 
                 // Real keys: F6 and F7 must not also pick the next row starting with "u" or "v".
                 h.Click(h.List, 20, RowY(h, 3));
@@ -104,9 +113,15 @@ namespace SQLGeneration.Tests
 
                 Assert.True(RedPixels(h, 2));
                 Assert.False(RedPixels(h, 1));
+                drawn.Clear();
                 h.Call("UnMarkCurrentLine_Click");
+                Harness.Pump();
+                Assert.Contains(2, drawn);
                 Assert.Equal(new[] { true, false, false, false }, h.Marks);
+                drawn.Clear();
                 h.Call("ClearAllMark_Click");
+                Harness.Pump();
+                Assert.Contains(0, drawn);
                 Assert.Equal(new[] { false, false, false, false }, h.Marks);
             }
         }
