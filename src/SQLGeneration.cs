@@ -2955,7 +2955,7 @@ namespace SQLGeneration
                         }
                         newProcess = new Process();
                         newProcess.StartInfo.FileName = EditorEXE;
-                        newProcess.StartInfo.Arguments = StartDir + "\\$SQLGenerationTemp.sql";
+                        newProcess.StartInfo.Arguments = Path.Combine(StartDir, "$SQLGenerationTemp.sql");
                         newProcess.StartInfo.UseShellExecute = true;
                         newProcess.StartInfo.CreateNoWindow = true;
                         newProcess.Start();

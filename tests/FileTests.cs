@@ -71,8 +71,8 @@ namespace SQLGeneration.Tests
         {
             using (Harness h = new Harness())
             {
-                // Stand-in editor: Mono's Process.Start drops the backslash before the file name.
-                string editor = Write(h, "editor", "#!/bin/sh\nf=\"${1%\\$SQLGenerationTemp.sql}/\\$SQLGenerationTemp.sql\"\nsleep 1\nprintf 'select\\n2;\\n' >> \"$f\"\n");
+                // Stand-in editor: appends a statement to the file it is given.
+                string editor = Write(h, "editor", "#!/bin/sh\nsleep 1\nprintf 'select\\n2;\\n' >> \"$1\"\n");
                 Mono.Unix.Native.Syscall.chmod(editor, Mono.Unix.Native.FilePermissions.ACCESSPERMS);
                 h.AnswerFile(editor);
                 h.Call("menuItemSetEditor_Click");
