@@ -3344,10 +3344,13 @@ namespace SQLGeneration
                     registryKey3.DeleteValue(KeyName, false);
                     KeyName = "PassWard" + i.ToString();
                     registryKey3.DeleteValue(KeyName, false);
+                    KeyName = "ServerIP" + i.ToString();
+                    registryKey3.DeleteValue(KeyName, false);
                 }
                 registryKey3.DeleteValue("CurrentDataBasename", false);
                 registryKey3.DeleteValue("CurrentUserID", false);
                 registryKey3.DeleteValue("CurrentPassWard", false);
+                registryKey3.DeleteValue("CurrentServerIP", false);
                 this.DBNameNumAtReg = 0;
             }
             registryKey3.Close();

@@ -94,7 +94,7 @@ namespace SQLGeneration.Tests
                     Assert.Empty(h.Get<ComboBox>(list).Items);
                 }
                 Assert.Empty(h.Get<System.Collections.ArrayList>("PassWordHis"));
-                foreach (string value in new[] { "DataBaseNameNum", "DataBasename0", "UserID0", "PassWard0", "CurrentUserID" })
+                foreach (string value in new[] { "DataBaseNameNum", "DataBasename0", "UserID0", "PassWard0", "ServerIP0", "CurrentUserID", "CurrentServerIP" })
                 {
                     Assert.Null(Stored().GetValue(value));
                 }
