@@ -1783,8 +1783,10 @@ namespace SQLGeneration
                         }
 
                         cnOra.Close();
+                        this.Isconnecting = false;
                         cnOra.ConnectionString = strserver;
                         cnOra.Open();
+                        this.Isconnecting = true;
                         this.SetUserHis();
                         cmdPerson.Transaction = cnOra.BeginTransaction();
                         lastConectDBstring = strserver;

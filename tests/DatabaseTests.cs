@@ -250,13 +250,22 @@ namespace SQLGeneration.Tests
                 h.Get<TextBox>("PasswardName").Text = Db.Password;
                 h.Call("buttonGetTableList_Click");
                 Assert.Contains("public", h.Items("m_SchemaComboBox"));
+                // A failed reconnect, then the working login again.
+                h.Get<TextBox>("PasswardName").Text = Db.Password + "x";
+                h.Answer(DialogResult.OK);
+                h.Call("buttonGetTableList_Click");
+                Assert.Contains("password authentication failed", h.Dialogs[2]);
+                h.Get<TextBox>("PasswardName").Text = Db.Password;
+                h.Get<ComboBox>("m_SchemaComboBox").Items.Clear();
+                h.Call("buttonGetTableList_Click");
+                Assert.Contains("public", h.Items("m_SchemaComboBox"));
                 h.Editor.Text = "select * from sqlgen_missing";
                 h.Call("buttonExeImedinata_Click");
-                Assert.StartsWith("エラーメッセージ: ｺﾏﾝﾄﾞ:select * from sqlgen_missing\n原因:", h.Dialogs[1]);
+                Assert.StartsWith("エラーメッセージ: ｺﾏﾝﾄﾞ:select * from sqlgen_missing\n原因:", h.Dialogs[3]);
                 h.Editor.Text = " ";
                 h.Call("buttonExeImedinata_Click");
                 h.Call("buttonEXESQL_Click");
-                Assert.Equal(new[] { "実行命令はありません", "実行命令を選択して下さい" }, h.Dialogs.Skip(2).Select(d => d.Substring(d.IndexOf(": ") + 2)));
+                Assert.Equal(new[] { "実行命令はありません", "実行命令を選択して下さい" }, h.Dialogs.Skip(4).Select(d => d.Substring(d.IndexOf(": ") + 2)));
             }
             using (Harness h = new Harness())
             {
