@@ -46,10 +46,7 @@ namespace SQLGeneration.Tests
 
         public static void Login(Harness h)
         {
-            h.Get<ComboBox>("DataBasename").Text = Name;
-            h.Get<ComboBox>("UserName").Text = User;
-            h.Get<TextBox>("PasswardName").Text = Password;
-            h.Get<ComboBox>("m_ServerIP").Text = Server;
+            h.Login(Name, User, Password, Server);
         }
 
         public void Dispose()

@@ -151,6 +151,21 @@ namespace SQLGeneration.Tests
             return Get<ComboBox>(combo).Items.Cast<object>().Select(o => o.ToString()).ToArray();
         }
 
+        /// <summary>Types DataBase名, UserID, Passward and Server'sIP.</summary>
+        public void Login(string db, string user, string password, string server)
+        {
+            Get<ComboBox>("DataBasename").Text = db;
+            Get<ComboBox>("UserName").Text = user;
+            Get<TextBox>("PasswardName").Text = password;
+            Get<ComboBox>("m_ServerIP").Text = server;
+        }
+
+        /// <summary>DataBase名, UserID, Passward and Server'sIP as shown, joined with "/".</summary>
+        public string LoginFields
+        {
+            get { return Get<ComboBox>("DataBasename").Text + "/" + Get<ComboBox>("UserName").Text + "/" + Get<TextBox>("PasswardName").Text + "/" + Get<ComboBox>("m_ServerIP").Text; }
+        }
+
         /// <summary>Types the SQL into the editor and presses 一覧追加.</summary>
         public void AddRow(string sql)
         {

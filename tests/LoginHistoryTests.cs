@@ -8,17 +8,8 @@ namespace SQLGeneration.Tests
     {
         static void Login(Harness h, string db, string user, string password, string server)
         {
-            h.Get<ComboBox>("DataBasename").Text = db;
-            h.Get<ComboBox>("UserName").Text = user;
-            h.Get<TextBox>("PasswardName").Text = password;
-            h.Get<ComboBox>("m_ServerIP").Text = server;
+            h.Login(db, user, password, server);
             h.Call("SetUserHis");
-        }
-
-        static string Fields(Harness h)
-        {
-            return h.Get<ComboBox>("DataBasename").Text + "/" + h.Get<ComboBox>("UserName").Text + "/" +
-                h.Get<TextBox>("PasswardName").Text + "/" + h.Get<ComboBox>("m_ServerIP").Text;
         }
 
         static RegistryKey Stored()
@@ -35,11 +26,11 @@ namespace SQLGeneration.Tests
                 Login(h, "db2", "u2", "p2", "10.0.0.2");
                 Assert.Equal("db2", h.Get<ComboBox>("DataBasename").Items[0]);
                 h.Get<ComboBox>("UserName").SelectedIndex = 1;
-                Assert.Equal("db1/u1/p1/10.0.0.1", Fields(h));
+                Assert.Equal("db1/u1/p1/10.0.0.1", h.LoginFields);
                 h.Get<ComboBox>("DataBasename").SelectedIndex = 0;
-                Assert.Equal("db2/u2/p2/10.0.0.2", Fields(h));
+                Assert.Equal("db2/u2/p2/10.0.0.2", h.LoginFields);
                 h.Get<ComboBox>("m_ServerIP").SelectedIndex = 1;
-                Assert.Equal("db1/u1/p1/10.0.0.1", Fields(h));
+                Assert.Equal("db1/u1/p1/10.0.0.1", h.LoginFields);
 
                 h.Call("menuItem17_Click");
                 Assert.Equal("u2", Assert.Single(h.Get<ComboBox>("UserName").Items));
@@ -100,7 +91,7 @@ namespace SQLGeneration.Tests
                 }
                 Login(h, "db2", "u2", "p2", "10.0.0.2");
                 h.Get<ComboBox>("m_ServerIP").SelectedIndex = 0;
-                Assert.Equal("db2/u2/p2/10.0.0.2", Fields(h));
+                Assert.Equal("db2/u2/p2/10.0.0.2", h.LoginFields);
             }
         }
     }

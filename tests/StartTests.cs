@@ -59,8 +59,7 @@ namespace SQLGeneration.Tests
                 File.WriteAllLines(temp, new[] { "select 'あ';", "select 2;" }, Harness.ShiftJis);
                 h.Open();
 
-                Assert.Equal("DataBasename/UserID/PassWard/ServerIP", h.Get<ComboBox>("DataBasename").Text + "/" +
-                    h.Get<ComboBox>("UserName").Text + "/" + h.Get<TextBox>("PasswardName").Text + "/" + h.Get<ComboBox>("m_ServerIP").Text);
+                Assert.Equal("DataBasename/UserID/PassWard/ServerIP", h.LoginFields);
                 Assert.Equal("UserID", Assert.Single(h.Get<ComboBox>("UserName").Items));
                 Assert.Equal("1", h.Get<string>("NotDisPlayFinshSQLMsgNext"));
                 Assert.Equal("/usr/bin/editor", h.Get<string>("EditorEXE"));
