@@ -9,6 +9,7 @@ using System.Data.Odbc;
 using System.IO;
 using System.Text;
 using System.Drawing.Printing;
+using System.Security.Cryptography;
 using Microsoft.Win32;
 
 namespace SQLGeneration
@@ -1366,6 +1367,7 @@ namespace SQLGeneration
             {
                 listBoxCommand.HorizontalExtent = iWidth;
             }
+            gp.Dispose();
         }
 
         private void buttonCommandAdd_Click(object sender, System.EventArgs e)
@@ -1583,8 +1585,8 @@ namespace SQLGeneration
 
 
         /// <summary>
-        /// Offers to save unsaved edits. Cancel aborts the open, and No discards the edits. It then
-        /// replaces the list with the chosen file.
+        /// Offers to save unsaved edits, asking for a file name when none is set. Cancel aborts the
+        /// open, and No discards the edits. It then replaces the list with the chosen file.
         /// </summary>
         private void menuItem2_Click(object sender, System.EventArgs e)
         {
@@ -1594,7 +1596,14 @@ namespace SQLGeneration
                 res = MessageBox.Show(this, "編集したSQLを保存しますか", "メッセージ", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information);
                 if (res == DialogResult.Yes)
                 {
-                    this.menuItem3_Click(sender, e);
+                    if (Filename == "")
+                    {
+                        this.menuItem4_Click(sender, e);
+                    }
+                    else
+                    {
+                        this.menuItem3_Click(sender, e);
+                    }
                 }
                 else if (res == DialogResult.Cancel)
                 {
@@ -1741,7 +1750,7 @@ namespace SQLGeneration
                 string strserver = "Driver={PostgreSQL ANSI};database=" +
                 DataBasename.Text + ";server=" + m_ServerIP.Text + ";port=5432;uid=" +
                 UserName.Text + ";PWD=" + PasswardName.Text +
-                 ";sslmode=disable;readonly=0;protocol=7.4-1;fakeoidindex=0;showoidcolumn=0;rowversioning=0;showsystemtables=0;fetch=100;socket=4096;unknownsizes=0;maxvarcharsize=255;maxlongvarcharsize=8190;debug=0;commlog=0;optimizer=1;ksqo=1;usedeclarefetch=0;textaslongvarchar=1;unknownsaslongvarchar=0;boolsaschar=1;parse=0;cancelasfreestmt=0;extrasystableprefixes=dd_;lfconversion=1;updatablecursors=1;disallowpremature=0;trueisminus1=0;bi=0;byteaaslongvarbinary=0;useserversideprepare=0;lowercaseidentifier=0;xaopt=1";
+                 ";sslmode=prefer;readonly=0;protocol=7.4-1;fakeoidindex=0;showoidcolumn=0;rowversioning=0;showsystemtables=0;fetch=100;socket=4096;unknownsizes=0;maxvarcharsize=255;maxlongvarcharsize=8190;debug=0;commlog=0;optimizer=1;ksqo=1;usedeclarefetch=0;textaslongvarchar=1;unknownsaslongvarchar=0;boolsaschar=1;parse=0;cancelasfreestmt=0;extrasystableprefixes=dd_;lfconversion=1;updatablecursors=1;disallowpremature=0;trueisminus1=0;bi=0;byteaaslongvarbinary=0;useserversideprepare=0;lowercaseidentifier=0;xaopt=1";
                 if (this.Isconnecting == false)
                 {
                     cnOra.ConnectionString = strserver;
@@ -2175,7 +2184,7 @@ namespace SQLGeneration
                         {
                             writeContents += (dataGrid1[i, j] + ",");
                         }
-                        writeContents.Remove(writeContents.Length - 1, 1);
+                        writeContents = writeContents.Remove(writeContents.Length - 1, 1);
                         strm.WriteLine(writeContents);
                         writeContents = "";
                     }
@@ -2294,6 +2303,7 @@ namespace SQLGeneration
                     ObjectComBbox.DropDownWidth = Math.Min(rt.Width, wd);
                 }
             }
+            gp.Dispose();
         }
         private void comboBoxFunction_DropDown(object sender, System.EventArgs e)
         {
@@ -2339,7 +2349,7 @@ namespace SQLGeneration
                     {
                         writeContents += (dataGrid1[i, j] + ",");
                     }
-                    writeContents.Remove(writeContents.Length - 1, 1);
+                    writeContents = writeContents.Remove(writeContents.Length - 1, 1);
                 }
             }
             if (selRN == 0)
@@ -2390,12 +2400,12 @@ namespace SQLGeneration
                                 string ReadIPaddress = (string)registryKey3.GetValue(tempStr);
                                 DataBasename.Items.Add(ReadDBName);
                                 UserName.Items.Add(ReadUserID);
-                                PassWordHis.Add(Readpassward);
+                                PassWordHis.Add(UnprotectPassWard(Readpassward));
                                 m_ServerIP.Items.Add(ReadIPaddress);
                             }
                             DataBasename.Text = (string)registryKey3.GetValue("CurrentDataBasename");
                             UserName.Text = (string)registryKey3.GetValue("CurrentUserID");
-                            PasswardName.Text = (string)registryKey3.GetValue("CurrentPassWard");
+                            PasswardName.Text = UnprotectPassWard((string)registryKey3.GetValue("CurrentPassWard"));
                             m_ServerIP.Text = (string)registryKey3.GetValue("CurrentServerIP");
                         }
                         registryKey3.Close();
@@ -2434,7 +2444,8 @@ namespace SQLGeneration
 
         /// <summary>
         /// Writes settings back to HKLM, which needs write access to that hive. The history count
-        /// saved is the smaller list length, capped at USERNAMEHISNUM.
+        /// saved is the smaller list length, capped at USERNAMEHISNUM. Passwords are stored
+        /// encrypted by ProtectPassWard.
         /// </summary>
         private void SaveSetting()
         {
@@ -2453,7 +2464,7 @@ namespace SQLGeneration
                     KeyName = "UserID" + i.ToString();
                     registryKey3.SetValue(KeyName, UserName.Items[i]);
                     KeyName = "PassWard" + i.ToString();
-                    registryKey3.SetValue(KeyName, PassWordHis[i]);
+                    registryKey3.SetValue(KeyName, ProtectPassWard((string)PassWordHis[i]));
                     KeyName = "ServerIP" + i.ToString();
                     registryKey3.SetValue(KeyName, m_ServerIP.Items[i]);
 
@@ -2462,7 +2473,7 @@ namespace SQLGeneration
                 {
                     registryKey3.SetValue("CurrentDataBasename", DataBasename.Text);
                     registryKey3.SetValue("CurrentUserID", UserName.Text);
-                    registryKey3.SetValue("CurrentPassWard", PasswardName.Text);
+                    registryKey3.SetValue("CurrentPassWard", ProtectPassWard(PasswardName.Text));
                     registryKey3.SetValue("CurrentServerIP", m_ServerIP.Text);
                 }
             }
@@ -2485,6 +2496,31 @@ namespace SQLGeneration
             registryKey2.SetValue("AutoSave", this.menuItemAutoSave.Checked.ToString());
             registryKey2.Close();
             registryKey1.Close();
+        }
+
+        /// <summary>
+        /// Encrypts a password for the current user (DPAPI) before it is stored in HKLM, which
+        /// other users of the machine can read.
+        /// </summary>
+        private static string ProtectPassWard(string PassWard)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(PassWard), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// Decrypts a stored password. A value that is not one of ProtectPassWard's, such as the
+        /// plain text that earlier versions stored or a missing value, is returned as it is.
+        /// </summary>
+        private static string UnprotectPassWard(string StoredPassWard)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(StoredPassWard), null, DataProtectionScope.CurrentUser));
+            }
+            catch (SystemException)
+            {
+                return StoredPassWard;
+            }
         }
 
         /// <summary>
@@ -2772,6 +2808,7 @@ namespace SQLGeneration
             int cnt = ((string[])e.Data.GetData(DataFormats.FileDrop)).GetLength(0);
             if (cnt > 0)
             {
+                bool HadRows = listBoxCommand.Items.Count > 0;
                 string[] SQLFilenames = new string[cnt];
                 SQLFilenames = (string[])e.Data.GetData(DataFormats.FileDrop);
                 for (int i = 0; i < cnt; i++)
@@ -2795,7 +2832,8 @@ namespace SQLGeneration
                 {
                     Filename = SQLFilenames[0];
                     SqlFileName.Text = Filename;
-                    this.HasBeeEdited = false;
+                    // Rows that were in the list before the drop are not in that file.
+                    this.HasBeeEdited = HadRows;
                 }
                 else
                 {
@@ -2940,7 +2978,9 @@ namespace SQLGeneration
             try
             {
                 FileInfo EXEfileinfor = new System.IO.FileInfo(EditorEXE);
-                if (EXEfileinfor.Exists)
+                // A bare name such as the default is left to Process.Start, which looks for it on
+                // the search path.
+                if (EXEfileinfor.Exists || Path.GetFileName(EditorEXE) == EditorEXE)
                 {
                     if (listBoxCommand.Items.Count > 0)
                     {
@@ -3356,6 +3396,8 @@ namespace SQLGeneration
                 this.DBNameNumAtReg = 0;
             }
             registryKey3.Close();
+            registryKey2.Close();
+            registryKey1.Close();
         }
 
         private void menuItem19_Click(object sender, System.EventArgs e)

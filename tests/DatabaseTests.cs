@@ -123,6 +123,9 @@ namespace SQLGeneration.Tests
                 Assert.Equal(2, h.Dialogs.Count);
                 Assert.All(h.Dialogs, d => Assert.Contains("SQL文正常に実行しました", d));
                 Assert.True(h.Get<bool>("NeedCommitFlag"));
+                // .ci/run's server offers TLS, and the session takes it.
+                Run(h, "select ssl from pg_stat_ssl where pid = pg_backend_pid()");
+                Assert.Equal("1", Shown(h).Rows[0][0].ToString());
             }
         }
 
@@ -212,7 +215,7 @@ namespace SQLGeneration.Tests
                 string csv = Path.Combine(h.Dir, "r.csv");
                 h.AnswerFile(csv);
                 h.Call("menuItem9_Click");
-                Assert.Equal(new[] { select, "id,name,", "1,a,", "2,b," }, File.ReadAllLines(csv));
+                Assert.Equal(new[] { select, "id,name,", "1,a", "2,b" }, File.ReadAllLines(csv));
 
                 // Real keys after a click on the second row's header.
                 h.Call("contextMenu1_Popup");
@@ -220,7 +223,7 @@ namespace SQLGeneration.Tests
                 System.Drawing.Rectangle cell = grid.GetCellBounds(1, 0);
                 h.Click(grid, cell.X - 5, cell.Y + 3);
                 h.Press("Control_L", "c");
-                Assert.Equal("id,name,\n2,b,", Clipboard.GetText());
+                Assert.Equal("id,name,\n2,b", Clipboard.GetText());
 
                 string xml = Path.Combine(h.Dir, "r.xml");
                 h.AnswerFile(xml);

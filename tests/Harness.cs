@@ -202,11 +202,18 @@ namespace SQLGeneration.Tests
             }
         }
 
-        /// <summary>Answers a file dialog by typing the path and pressing its accept button.</summary>
-        public void AnswerFile(string path)
+        /// <summary>
+        /// Answers a file dialog by typing the path and pressing its accept button; with a title,
+        /// a dialog of another title is cancelled instead.
+        /// </summary>
+        public void AnswerFile(string path, string title = null)
         {
             Answer(f =>
             {
+                if (title != null && f.Text != title)
+                {
+                    return DialogResult.Cancel;
+                }
                 Control box = f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
                 box.Text = path;
                 ((IButtonControl)f.AcceptButton).PerformClick();

@@ -36,6 +36,7 @@ namespace SQLGeneration.Tests
                 Assert.Equal("u2", Assert.Single(h.Get<ComboBox>("UserName").Items));
                 Assert.Single(h.Get<ComboBox>("m_ServerIP").Items);
                 h.Form.Close();
+                Assert.NotEqual("p2", Stored().GetValue("PassWard0"));
                 h.Open();
                 Assert.Equal("u2", Assert.Single(h.Get<ComboBox>("UserName").Items));
                 Assert.Equal("p2", h.Get<System.Collections.ArrayList>("PassWordHis")[0]);
