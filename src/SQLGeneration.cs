@@ -2729,8 +2729,7 @@ namespace SQLGeneration
         {
             if (e.Control)
             {
-                // 67 is the C key and 45 is Insert, so both Ctrl+C and Ctrl+Insert copy.
-                if ((int)e.KeyCode == 67 || (int)e.KeyCode == 45)
+                if (e.KeyCode == Keys.C || e.KeyCode == Keys.Insert)
                 {
                     if (menuItem8.Enabled)
                     {
@@ -2875,7 +2874,7 @@ namespace SQLGeneration
 
         private void CommandContent_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.Control && (int)e.KeyCode == 65)
+            if (e.Control && e.KeyCode == Keys.A)
             {
                 CommandContent.SelectAll();
             }
@@ -2984,18 +2983,18 @@ namespace SQLGeneration
         }
 
         /// <summary>
-        /// Without Ctrl: 46 Delete removes the selected rows, 117 F6 jumps to the previous mark,
-        /// and 118 F7 jumps to the next. The keys it acts on are marked handled, or Mono's ListBox
+        /// Without Ctrl: Delete removes the selected rows, F6 jumps to the previous mark, and F7
+        /// jumps to the next. The keys it acts on are marked handled, or Mono's ListBox
         /// also searches the rows for the key code read as a letter.
         /// </summary>
         private void listBoxCommand_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if (e.Control)
             {
-                switch ((int)e.KeyCode)
+                switch (e.KeyCode)
                 {
-                    case 67:
-                    case 45:
+                    case Keys.C:
+                    case Keys.Insert:
                         //ctrl+C
                         if (menuItemListCopy.Enabled)
                         {
@@ -3003,7 +3002,7 @@ namespace SQLGeneration
                         }
                         e.Handled = true;
                         break;
-                    case 65://ctrl+A
+                    case Keys.A://ctrl+A
                         menuItemListAllSel_Click(sender, e);
                         e.Handled = true;
                         break;
@@ -3013,15 +3012,15 @@ namespace SQLGeneration
             {
                 switch (e.KeyValue)
                 {
-                    case 46:
+                    case (int)Keys.Delete:
                         button2_Click(sender, e);
                         e.Handled = true;
                         break;
-                    case 117:
+                    case (int)Keys.F6:
                         Jump2Front_Click(sender, e);
                         e.Handled = true;
                         break;
-                    case 118:
+                    case (int)Keys.F7:
                         menuItem19_Click_1(sender, e);
                         e.Handled = true;
                         break;
