@@ -229,7 +229,7 @@ namespace SQLGeneration
             // The registry is read before the auto-read file is loaded, because ReadSetting sets
             // menuItemAutoRead and AutoRaedFilename, which the block below tests.
             ReadSetting();
-            StartDir = (Application.StartupPath);
+            StartDir = Application.StartupPath;
             // Keywords saved at the last close are merged into the combo. FindStringExact skips
             // entries that are already present, so the built-in list is never doubled.
             string sKeyWordFilename = StartDir + "\\KeyWordFile.ini";
@@ -1512,8 +1512,6 @@ namespace SQLGeneration
                 CommandContent.Paste();
             }
             CommandContent.Focus();
-            int iStart = CommandContent.SelectionStart;
-            int iSelength = CommandContent.SelectionLength;
             // Moves the caret to the end of the inserted text so the next pick appends after it.
             CommandContent.SelectionStart += CommandContent.SelectionLength;
             CommandContent.SelectionLength = 0;
@@ -1844,7 +1842,6 @@ namespace SQLGeneration
         private bool ConnectSession()
         {
             bool Rtncd = false;
-            bool retValue;
             try
             {
                 cmdPerson.Connection = cnOra;
@@ -1915,8 +1912,7 @@ namespace SQLGeneration
             {
                 throw;
             }
-            retValue = Rtncd;
-            return retValue;
+            return Rtncd;
 
         }
         /// <summary>
@@ -2206,14 +2202,12 @@ namespace SQLGeneration
                 }
                 DataSet MyDataSet = new DataSet();
                 daPerson.Fill(MyDataSet, "TABLE_NAME");
-                int rCnt = 0;
                 this.Isconnecting = true;
                 comboBoxDataList.Items.Clear();
                 comboBoxDataList.Text = "*";
                 foreach (DataRow dataRow in MyDataSet.Tables["TABLE_NAME"].Rows)
                 {
                     comboBoxDataList.Items.Add(dataRow[0].ToString());
-                    rCnt++;
                 }
                 this.Cursor = Cursors.Default;
             }
@@ -2478,7 +2472,7 @@ namespace SQLGeneration
                     RegistryKey registryKey3 = registryKey2.OpenSubKey("LoginData");
                     if (registryKey3 != null)
                     {
-                        LoginInforSave = ((int)registryKey3.GetValue("IsSaveLoginInfor", 1));
+                        LoginInforSave = (int)registryKey3.GetValue("IsSaveLoginInfor", 1);
                         if (LoginInforSave > 0)
                         {
                             menuItem16.Checked = true;
@@ -2491,7 +2485,7 @@ namespace SQLGeneration
                         if (menuItem16.Checked)
                         {
                             // Example: a stored count of 80 reads 50 entries.
-                            DBNameNumAtReg = Math.Min(USERNAMEHISNUM, ((int)registryKey3.GetValue("DataBaseNameNum", 0)));
+                            DBNameNumAtReg = Math.Min(USERNAMEHISNUM, (int)registryKey3.GetValue("DataBaseNameNum", 0));
                             for (int i = 0; i < DBNameNumAtReg; i++)
                             {
                                 string tempStr = "DataBasename" + i.ToString();
@@ -2520,7 +2514,7 @@ namespace SQLGeneration
                     EditorEXE = (string)registryKey2.GetValue("EditorName", EditorEXE);
 
                     string ReadStr = "";
-                    ReadStr = ((string)registryKey2.GetValue("AutoRead", ReadStr));
+                    ReadStr = (string)registryKey2.GetValue("AutoRead", ReadStr);
                     // Flags are stored as the strings "True" and "False", from bool.ToString, so
                     // they are compared lower-cased.
                     if (ReadStr.ToLower() == "true")
@@ -2529,13 +2523,13 @@ namespace SQLGeneration
                         AutoRaedFilename = (string)registryKey2.GetValue("AutoReadFileName", Filename);
                     }
                     string AutoSave = "";
-                    AutoSave = ((string)registryKey2.GetValue("AutoSave", AutoSave));
+                    AutoSave = (string)registryKey2.GetValue("AutoSave", AutoSave);
                     if (AutoSave.ToLower() == "true")
                     {
                         menuItemAutoSave.Checked = true;
                     }
                     string CursorRecover = "";
-                    CursorRecover = ((string)registryKey2.GetValue("CursorRecover", CursorRecover));
+                    CursorRecover = (string)registryKey2.GetValue("CursorRecover", CursorRecover);
                     if (CursorRecover.ToLower() == "false")
                     {
                         menuItemRecoverCursor.Checked = false;
@@ -2912,8 +2906,7 @@ namespace SQLGeneration
             if (cnt > 0)
             {
                 bool HadRows = listBoxCommand.Items.Count > 0;
-                string[] SQLFilenames = new string[cnt];
-                SQLFilenames = (string[])e.Data.GetData(DataFormats.FileDrop);
+                string[] SQLFilenames = (string[])e.Data.GetData(DataFormats.FileDrop);
                 for (int i = 0; i < cnt; i++)
                 {
                     StreamReader stm = new StreamReader(SQLFilenames[i], Encoding.GetEncoding("Shift-JIS"));
