@@ -1449,9 +1449,9 @@ namespace SQLGeneration
                     tempCommandContentForList += ";";
                 }
                 // With several rows selected, only the lowest index is replaced.
-                int iSelectCount = listBoxCommand.SelectedIndices[0];
-                listBoxCommand.Items.RemoveAt(iSelectCount);
-                listBoxCommand.Items.Insert(iSelectCount, tempCommandContentForList);
+                int iSelIndex = listBoxCommand.SelectedIndices[0];
+                listBoxCommand.Items.RemoveAt(iSelIndex);
+                listBoxCommand.Items.Insert(iSelIndex, tempCommandContentForList);
                 HasBeeEdited = true;
             }
             else
@@ -1676,9 +1676,9 @@ namespace SQLGeneration
             listBoxCommand.TopIndex = 0;
             for (int i = SelSum - 1; i > -1; i--)
             {
-                int v = SelectedIndexes[i];
-                listBoxCommand.Items.RemoveAt(v);
-                MarkList.RemoveAt(v);
+                int iSelIndex = SelectedIndexes[i];
+                listBoxCommand.Items.RemoveAt(iSelIndex);
+                MarkList.RemoveAt(iSelIndex);
             }
             listBoxCommand.Show();
             listBoxCommand.Focus();
@@ -2224,8 +2224,8 @@ namespace SQLGeneration
         }
         private void TableNameList_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            int iSelectedIndx = TableNameList.Items.Count;
-            if (iSelectedIndx > 0)
+            int iCount = TableNameList.Items.Count;
+            if (iCount > 0)
             {
                 // Quotes in the schema and table names are doubled so each stays one SQL string
                 // literal. Example: o'neil becomes o''neil.
@@ -3173,8 +3173,8 @@ namespace SQLGeneration
                         logwrd = logwrd + " " + strText;
                         if (strText.EndsWith(";"))
                         {
-                            int iSelCount = listBoxCommand.Items.Add(logwrd);
-                            SetHorizontalExtentSize(iSelCount);
+                            int iIndex = listBoxCommand.Items.Add(logwrd);
+                            SetHorizontalExtentSize(iIndex);
                             this.MarkList.Add(false);
                             logwrd = "";
                         }
